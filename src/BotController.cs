@@ -70,6 +70,7 @@ public class BotController : MSingleton<BotController>
     {
         timer = 0;
         currentIndex = 0;
+        lastInput = -2f;
         runTimer = true;
         currentSequence = new BotSequence();
         currentSequence.cartShortCode = cartShortCode;
