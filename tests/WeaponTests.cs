@@ -5,13 +5,12 @@ using Xunit;
 
 public class WeaponTests : SceneTest
 {
-    private readonly GameData gameData;
     private readonly GameplayCore core;
     private readonly BotController bots;
 
     public WeaponTests()
     {
-        gameData = new GameObject("GameData").AddComponent<GameData>();
+        var gameData = new GameObject("GameData").AddComponent<GameData>();
         gameData.settings.gameBalance.bombChargingTime = 4f;
         gameData.settings.gameBalance.rocketChargingTime = 1f;
         core = new GameObject("GameplayCore").AddComponent<GameplayCore>();

@@ -22,21 +22,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes the object, or a component from its object, out of the scene at once.
+        /// Takes the object and its components out of the scene at once.
         /// </summary>
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject gameObject)
         {
-            obj.destroyed = true;
-            if (obj is GameObject gameObject)
-            {
-                scene.Remove(gameObject);
-                foreach (var component in gameObject.components)
-                    component.destroyed = true;
-            }
-            else if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-            }
+            gameObject.destroyed = true;
+            scene.Remove(gameObject);
+            foreach (var component in gameObject.components)
+                component.destroyed = true;
         }
 
         /// <summary>
