@@ -9,7 +9,7 @@ public class AdsManager : MonoBehaviour
         if (Advertisement.isSupported)
         {
             // The second argument enables test mode in development builds.
-            Advertisement.Initialize(MSingleton<GameData>.Instance.settings.gameSettings.GetIapUnityId(), GameData.IsDevelopment);
+            Advertisement.Initialize(GameData.Instance.settings.gameSettings.GetIapUnityId(), GameData.IsDevelopment);
         }
     }
 }

@@ -89,11 +89,11 @@ public class BotController : MSingleton<BotController>
     {
         if (!isDesignMode)
         {
-            if (MSingleton<GameplayCore>.Instance.OpponentGameplayModel.Car)
-                playerTransform = MSingleton<GameplayCore>.Instance.OpponentGameplayModel.Car.transform;
+            if (GameplayCore.Instance.OpponentGameplayModel.Car)
+                playerTransform = GameplayCore.Instance.OpponentGameplayModel.Car.transform;
 
-            if (MSingleton<GameplayCore>.Instance.PlayerGameplayModel.Car)
-                botTransform = MSingleton<GameplayCore>.Instance.PlayerGameplayModel.Car.transform;
+            if (GameplayCore.Instance.PlayerGameplayModel.Car)
+                botTransform = GameplayCore.Instance.PlayerGameplayModel.Car.transform;
         }
 
         // Each weapon gets its own random extra delay so bomb and rocket timings don't line up.
@@ -181,20 +181,20 @@ public class BotController : MSingleton<BotController>
 
                 // Bomb and rocket share spawnIntervalTimer. A bomb fired here resets it, so the
                 // rocket check below fails this step and for the next 3 s.
-                if(bombTimer>MSingleton<GameData>.Instance.settings.gameBalance.bombChargingTime+bombFakeDelay && distance<bombSpawndistance&&spawnIntervalTimer>spawnInterval)
+                if(bombTimer>GameData.Instance.settings.gameBalance.bombChargingTime+bombFakeDelay && distance<bombSpawndistance&&spawnIntervalTimer>spawnInterval)
                 {
                     bombTimer = 0;
                     spawnIntervalTimer = 0f;
                     bombFakeDelay = GetFakeDelay();
-                    MSingleton<GameplayCore>.Instance.OpponentGameplayModel.ThrowBomb();
+                    GameplayCore.Instance.OpponentGameplayModel.ThrowBomb();
                 }
 
-                if (rocketTimer > MSingleton<GameData>.Instance.settings.gameBalance.rocketChargingTime + rocketFakeDelay && distance < rocketSpawnDistance && spawnIntervalTimer > spawnInterval)
+                if (rocketTimer > GameData.Instance.settings.gameBalance.rocketChargingTime + rocketFakeDelay && distance < rocketSpawnDistance && spawnIntervalTimer > spawnInterval)
                 {
                     rocketTimer = 0f;
                     spawnIntervalTimer = 0f;
                     rocketFakeDelay = GetFakeDelay();
-                    MSingleton<GameplayCore>.Instance.OpponentGameplayModel.LaunchRocket();
+                    GameplayCore.Instance.OpponentGameplayModel.LaunchRocket();
                 }
             }
         }

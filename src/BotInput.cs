@@ -13,12 +13,12 @@ public class BotInput : MonoBehaviour,IinputSource
 
         input = GetInputEditor();
 
-        if (MSingleton<BotController>.Instance.currentMode == BotController.BotControllerMode.record)
+        if (BotController.Instance.currentMode == BotController.BotControllerMode.record)
         {
-            MSingleton<BotController>.Instance.RecordInput(input,this.transform.position);
-        }else if (MSingleton<BotController>.Instance.currentMode == BotController.BotControllerMode.playback)
+            BotController.Instance.RecordInput(input,this.transform.position);
+        }else if (BotController.Instance.currentMode == BotController.BotControllerMode.playback)
         {
-            input=MSingleton<BotController>.Instance.GetInput();
+            input=BotController.Instance.GetInput();
         }
         
         return input;

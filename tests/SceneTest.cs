@@ -15,10 +15,10 @@ public abstract class SceneTest
 
     protected SceneTest()
     {
-        MSingleton<BotController>.Instance = null;
-        MSingleton<GameplayCore>.Instance = null;
-        MSingleton<GameData>.Instance = null;
-        MSingleton<BackButtonController>.Instance = null;
+        BotController.Instance = null;
+        GameplayCore.Instance = null;
+        GameData.Instance = null;
+        BackButtonController.Instance = null;
         Debug.isDebugBuild = false;
         Input.HoldKeys();
         Console.SetOut(log);
