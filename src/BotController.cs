@@ -90,10 +90,10 @@ public class BotController : MSingleton<BotController>
         if (!isDesignMode)
         {
             if (GameplayCore.Instance.OpponentGameplayModel.Car)
-                playerTransform = GameplayCore.Instance.OpponentGameplayModel.Car.transform;
+                botTransform = GameplayCore.Instance.OpponentGameplayModel.Car.transform;
 
             if (GameplayCore.Instance.PlayerGameplayModel.Car)
-                botTransform = GameplayCore.Instance.PlayerGameplayModel.Car.transform;
+                playerTransform = GameplayCore.Instance.PlayerGameplayModel.Car.transform;
         }
 
         // Each weapon gets its own random extra delay so bomb and rocket timings don't line up.
