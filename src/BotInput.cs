@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// This controller choers between normal input and record input
+/// This controller chooses between normal input and record input
 /// </summary>
 public class BotInput : MonoBehaviour,IinputSource
 {
@@ -9,9 +9,7 @@ public class BotInput : MonoBehaviour,IinputSource
     {
         // The keyboard is read in every mode. In record mode that value is stored and returned; in
         // playback it is replaced by the recorded input.
-        float input = 0;
-
-        input = GetInputEditor();
+        float input = GetInputEditor();
 
         if (BotController.Instance.currentMode == BotController.BotControllerMode.record)
         {
