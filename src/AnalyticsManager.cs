@@ -16,10 +16,10 @@ public class AnalyticsManager : MonoBehaviour {
         {
             if (instance == null)
             {
-                var instances = FindObjectOfType<AnalyticsManager>();
-                if (instances != null)
+                var existing = FindObjectOfType<AnalyticsManager>();
+                if (existing != null)
                 {
-                    instance = instances;
+                    instance = existing;
                 }
                 else
                 {
